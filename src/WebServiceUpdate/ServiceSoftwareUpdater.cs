@@ -193,6 +193,10 @@ namespace C2SoftUpdateClientLib.WebServiceUpdate {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5420")]
+    public delegate void FindUpdatesCompletedEventHandler(object sender, FindUpdatesCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5420")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class FindUpdatesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
