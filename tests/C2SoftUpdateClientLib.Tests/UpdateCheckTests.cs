@@ -66,6 +66,33 @@ namespace C2SoftUpdateClientLib.Tests
         }
 
         [Test]
+        public void AbortEndsRunningQuery()
+        {
+            // a server that accepts the request and never answers
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            Properties.Settings.Default["C2SoftUpdateClientLib_WebServiceUpdate_ServiceSoftwareUpdater"] =
+                string.Format("http://localhost:{0}/ServiceSoftwareUpdater.asmx", ((IPEndPoint)silent.LocalEndpoint).Port);
+            try
+            {
+                CUpdateChecker checker = new CUpdateChecker(ExampleCode, new CUpdateCheckerParams { CurrentVersion = "1.0.0", InstalledPatches = new string[0] });
+                Exception errProceed = null;
+                Thread thread = new Thread(() => { try { checker.Proceed(); } catch (Exception err) { errProceed = err; } });
+                thread.Start();
+                Assert.IsFalse(thread.Join(1000));
+                checker.Abort();
+                Assert.IsTrue(thread.Join(5000));
+                Assert.IsInstanceOf<WebException>(errProceed);
+                Assert.IsNull(checker.Result);
+            }
+            finally
+            {
+                Properties.Settings.Default["C2SoftUpdateClientLib_WebServiceUpdate_ServiceSoftwareUpdater"] = m_strUrl;
+                silent.Stop();
+            }
+        }
+
+        [Test]
         public void AsyncQueryRaisesCompletedWithResult()
         {
             using (ServiceSoftwareUpdater service = new ServiceSoftwareUpdater())
@@ -164,6 +191,30 @@ namespace C2SoftUpdateClientLib.Tests
             StringAssert.Contains("Update check aborted!.", strLog2);
             Assert.AreEqual(2, strLog2.Split(new[] { "Checking for updates." }, StringSplitOptions.None).Length - 1);
             Assert.AreEqual(spanInterval, CThreadUpdateCheckerSettings.Load(ExampleCode).TimeSpanNextUpdate);
+        }
+
+        [Test]
+        public void CheckerThreadLogsNoUpdateStopsAndStartsAgain()
+        {
+            CThreadUpdateCheckerSettings.Store(new CThreadUpdateCheckerSettings(), OtherCode);
+            string strLog = Path.GetTempFileName();
+            CThreadUpdateChecker checker = new CThreadUpdateChecker(new C2LogFileManaged(strLog),
+                new CUpdateCheckerParams { Interval = TimeSpan.FromDays(1), CurrentVersion = "9.0.0", InstalledPatches = new string[0] });
+            Assert.IsFalse(checker.IsRunning());
+            // a Stop while no thread waits leaves the kill signal set; Start clears it
+            checker.Stop();
+            for (int i = 0; i < 2; i++)
+            {
+                checker.Start(OtherCode);
+                Thread.Sleep(2500);
+                Assert.IsTrue(checker.IsRunning());
+                checker.Stop();
+                Assert.IsFalse(checker.IsRunning());
+            }
+
+            // nothing found is not stored, so the second start checks again
+            strLog = File.ReadAllText(strLog);
+            Assert.AreEqual(2, strLog.Split(new[] { "No updates found." }, StringSplitOptions.None).Length - 1);
         }
     }
 }
