@@ -188,8 +188,10 @@ namespace C2SoftUpdateClientLib
 
                         // Recorded before the call, so a check that throws still counts and the
                         // next one waits a full span; it reaches storage only when Store runs
-                        // below.
+                        // below. Each check starts from the standard interval; a reminder below
+                        // overrides it for this pass only.
                         m_settings.TimeLastCheckPerfomed = System.DateTime.Now;                    
+                        m_settings.SetStandardTimeSpanNextUpdate(m_checkerParams.Interval);
                         
                         // create update checker with planned parameters
                         m_checker = new CUpdateChecker(m_strUpgradeCode, m_checkerParams);
@@ -297,9 +299,10 @@ namespace C2SoftUpdateClientLib
                     CThreadUpdateCheckerSettings.Store(m_settings, m_strUpgradeCode);
                     m_logFile.LogInfoMessage("Update check aborted!.");
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
-                    // ignore all others silently
+                    // other errors are logged; polling continues
+                    m_logFile.LogInfoMessage(string.Format("Update check failed: {0}", err.Message));
                 }
             }
         }

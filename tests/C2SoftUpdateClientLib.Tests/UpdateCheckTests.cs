@@ -191,6 +191,15 @@ namespace C2SoftUpdateClientLib.Tests
             StringAssert.Contains("Update check aborted!.", strLog2);
             Assert.AreEqual(2, strLog2.Split(new[] { "Checking for updates." }, StringSplitOptions.None).Length - 1);
             Assert.AreEqual(spanInterval, CThreadUpdateCheckerSettings.Load(ExampleCode).TimeSpanNextUpdate);
+
+            // a reminder holds for one pass only: once the user closes the form, checks return to
+            // the interval; a failed check is logged
+            strLog = RunChecker(spanInterval,
+                Answer(CNewUpdateNotificationResponse.EnumActionTakenByClient.actionRemindMeLater, TimeSpan.FromSeconds(3)),
+                () => null,
+                () => { throw new IOException("disk full"); });
+            StringAssert.Contains("Update check failed: disk full", strLog);
+            Assert.AreEqual(4, strLog.Split(new[] { "Checking for updates." }, StringSplitOptions.None).Length - 1);
         }
 
         [Test]
