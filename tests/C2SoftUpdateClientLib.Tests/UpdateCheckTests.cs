@@ -1,5 +1,5 @@
 /*
- * Tests of the update check jobs against the update service stand-in, hosted in-process on a free
+ * Tests of the update checks against the update service stand-in, hosted in-process on a free
  * port with the data file it ships; settings are stored in a fresh application-data folder.
  */
 using System;
